@@ -266,6 +266,13 @@ namespace TimeRankManager
                 //カーソルのある行のみ選択状態
                 DgvThemeList.ClearSelection();
                 DgvThemeList.Rows[e.RowIndex].Selected = true;
+                // Mono では RowContextMenuStripNeeded が発生しないので、ここで呼んでメニューを表示する
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    DataGridViewRowContextMenuStripNeededEventArgs args = new DataGridViewRowContextMenuStripNeededEventArgs(e.RowIndex);
+                    DgvThemeList_RowContextMenuStripNeeded(DgvThemeList, args);
+                    args.ContextMenuStrip.Show(Cursor.Position);
+                }
             }
         }
 

@@ -195,12 +195,12 @@ namespace TimeRankManager
             foreach (DataGridViewRow row in DgvThemeList.Rows)
             {
                 // エラーありは赤
-                if (row.Cells["Err"].Value.ToString() == "1")
+                if (row.Cells["Err"].Value?.ToString() == "1")
                 {
                     DgvThemeList.Rows[rowIndex].DefaultCellStyle.ForeColor = Color.Red;
                 }
                 // 除外リストに含まれるURLはグレー
-                if (ignoreList.Contains(row.Cells["URL"].Value.ToString()))
+                if (ignoreList.Contains(row.Cells["URL"].Value?.ToString()))
                 {
                     DgvThemeList.Rows[rowIndex].DefaultCellStyle.ForeColor = Color.Gray;
                 }
@@ -438,7 +438,7 @@ namespace TimeRankManager
             }
 
             // すでに同じ地域、掲載テーマが存在しないかチェック
-            DataRow[] findRowsTheme = prmContext.ThemeListDt.Select("Districts = '" + EscapeFilterValue(prefID) + "'" + " AND Theme = '" + EscapeFilterValue(themeName) + "'");
+            DataRow[] findRowsTheme = prmContext.ThemeListDt.Select("Districts = '" + EscapeFilterValue(prmContext.PrefDic[prefID]) + "'" + " AND Theme = '" + EscapeFilterValue(themeName) + "'" + " AND No <> '" + themeId.ToString() + "'");
             if (findRowsTheme.Count() > 0)
             {
                 MessageBox.Show("一つの都道府県に、同じ掲載テーマは登録できません", "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -974,6 +974,13 @@ namespace TimeRankManager
                 {
                     DgvThemeList.ClearSelection();
                     DgvThemeList.Rows[e.RowIndex].Selected = true;
+                    // Mono では RowContextMenuStripNeeded が発生しないので、ここで呼んでメニューを表示する
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        DataGridViewRowContextMenuStripNeededEventArgs args = new DataGridViewRowContextMenuStripNeededEventArgs(e.RowIndex);
+                        DgvThemeList_RowContextMenuStripNeeded(DgvThemeList, args);
+                        args.ContextMenuStrip.Show(Cursor.Position);
+                    }
                 }
             }
         }

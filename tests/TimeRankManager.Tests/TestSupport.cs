@@ -78,21 +78,35 @@ namespace TimeRankManager.Tests
         }
 
         /// <summary>A step that answers the next message box with the button of that text and records its text.</summary>
-        public static Func<Form, bool> Answer(string button, List<string> messages = null)
+        public static Func<Form, Action> Answer(string button, List<string> messages = null)
         {
             return form =>
             {
-                if (!form.GetType().FullName.Contains("MessageBoxForm")) return false;
-                messages?.Add(MessageText(form));
-                Click(form, button);
-                return true;
+                if (!form.GetType().FullName.Contains("MessageBoxForm")) return null;
+                return () =>
+                {
+                    messages?.Add(MessageText(form));
+                    Click(form, button);
+                };
             };
         }
 
-        /// <summary>A step that runs on the next open form of type T once ready says so.</summary>
-        public static Func<Form, bool> On<T>(Func<T, bool> act) where T : Form
+        /// <summary>A step that acts on the next open form of type T once ready says so.</summary>
+        public static Func<Form, Action> On<T>(Action<T> act, Func<T, bool> ready = null) where T : Form
         {
-            return form => form is T t && act(t);
+            return form =>
+            {
+                if (!(form is T t) || (ready != null && !ready(t))) return null;
+                return () => act(t);
+            };
+        }
+
+        /// <summary>Right-clicks a grid row as a user does: the grid's CellMouseDown with the right button.</summary>
+        public static void RightClick(DataGridView grid, int row)
+        {
+            var mouse = new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0);
+            Call(grid, "OnCellMouseDown", new DataGridViewCellMouseEventArgs(1, row, 5, 5, mouse));
+            Application.DoEvents();
         }
 
         public static void Click(Control parent, string text)
@@ -111,23 +125,30 @@ namespace TimeRankManager.Tests
 
         /// <summary>
         /// Runs start (which may open modal dialogs) while a timer takes the steps in order on the
-        /// newest open form. Fails if a step is not reached.
+        /// newest open modal form. A step's action is posted to that form, so that a dialog it opens
+        /// runs outside the timer's tick. Fails if a step is not reached.
         /// </summary>
-        public static void Drive(Action start, params Func<Form, bool>[] steps)
+        public static void Drive(Action start, params Func<Form, Action>[] steps)
         {
             int next = 0;
+            Exception error = null;
             var watch = Stopwatch.StartNew();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form top = Application.OpenForms.Cast<Form>().ToList().LastOrDefault(f => f.Visible);
                 if (top == null || !top.Modal) return;
-                if (next < steps.Length && steps[next](top))
+                Action act = next < steps.Length && error == null ? steps[next](top) : null;
+                if (act != null)
                 {
                     next++;
                     watch.Restart();
+                    top.BeginInvoke((Action)(() =>
+                    {
+                        try { act(); } catch (Exception ex) { error = error ?? ex; }
+                    }));
                 }
-                else if (watch.Elapsed.TotalSeconds > 20)
+                else if (error != null || watch.Elapsed.TotalSeconds > 20)
                 {
                     top.Close();
                 }
@@ -142,6 +163,7 @@ namespace TimeRankManager.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            if (error != null) throw error;
             Assert.Equal(steps.Length, next);
         }
     }
