@@ -1073,7 +1073,7 @@ namespace TimeRankManager
                 {
                     if (fullFilePath.Contains("\\"))
                     {
-                        string[] splitFilePath = fullFilePath.Split('\\');
+                        string[] splitFilePath = fullFilePath.Split('\\', '/');
                         if (splitFilePath != null)
                         {
                             if (splitFilePath.Length > 0)
