@@ -54,6 +54,7 @@ namespace TimeRankManager
             this.CmbServerIdSearch = new System.Windows.Forms.ComboBox();
             this.BtnTimeRankPreview = new System.Windows.Forms.Button();
             this.BtnRefresh = new System.Windows.Forms.Button();
+            this.BtnLog = new System.Windows.Forms.Button();
             this.LblServerId = new System.Windows.Forms.Label();
             this.ChkError = new System.Windows.Forms.CheckBox();
             this.LblNextDateAlert = new System.Windows.Forms.Label();
@@ -530,6 +531,16 @@ namespace TimeRankManager
             this.BtnRefresh.UseVisualStyleBackColor = true;
             this.BtnRefresh.Click += new System.EventHandler(this.BtnRefresh_Click);
             // 
+            // BtnLog
+            // 
+            this.BtnLog.Location = new System.Drawing.Point(596, 12);
+            this.BtnLog.Name = "BtnLog";
+            this.BtnLog.Size = new System.Drawing.Size(96, 32);
+            this.BtnLog.TabIndex = 155;
+            this.BtnLog.Text = "ログ表示";
+            this.BtnLog.UseVisualStyleBackColor = true;
+            this.BtnLog.Click += new System.EventHandler(this.BtnLog_Click);
+            // 
             // LblServerId
             // 
             this.LblServerId.AutoSize = true;
@@ -694,6 +705,7 @@ namespace TimeRankManager
             this.Controls.Add(this.ChkError);
             this.Controls.Add(this.LblServerId);
             this.Controls.Add(this.BtnRefresh);
+            this.Controls.Add(this.BtnLog);
             this.Controls.Add(this.BtnTimeRankPreview);
             this.Controls.Add(this.LblNextDateAlert);
             this.Controls.Add(this.LblLastUpdateAlert);
@@ -754,6 +766,7 @@ namespace TimeRankManager
         public System.Windows.Forms.ComboBox CmbServerIdSearch;
         private System.Windows.Forms.Button BtnTimeRankPreview;
         private System.Windows.Forms.Button BtnRefresh;
+        private System.Windows.Forms.Button BtnLog;
         private System.Windows.Forms.Label LblServerId;
         private System.Windows.Forms.CheckBox ChkError;
         private System.Windows.Forms.Label LblNextDateAlert;

@@ -651,6 +651,16 @@ namespace TimeRankManager
         }
 
         /// <summary>
+        /// ログ表示ボタン押下時
+        /// </summary>
+        private void BtnLog_Click(object sender, EventArgs e)
+        {
+            FrmLogDialog frm = new FrmLogDialog(Log.GetLogList());
+            frm.ShowDialog();
+            frm.Dispose();
+        }
+
+        /// <summary>
         /// タイムランクプレビューボタン押下
         /// </summary>
         private void BtnTimeRankPreview_Click(object sender, EventArgs e)
