@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Threading;
 using System.Windows.Forms;
 using BelmeniaReference;
 
@@ -19,7 +20,12 @@ namespace TimeRankManager
             {
                 try
                 {
-                    Process.GetProcessById(int.Parse(args[1])).WaitForExit();
+                    // Mono では他のプロセスの WaitForExit がすぐに戻るので、終了を確認しながら待つ
+                    Process oldProcess = Process.GetProcessById(int.Parse(args[1]));
+                    while (!oldProcess.HasExited)
+                    {
+                        Thread.Sleep(100);
+                    }
                 }
                 catch (ArgumentException)
                 {

@@ -77,6 +77,33 @@ namespace TimeRankManager.Tests
         }
 
         [Fact]
+        public void UpArgumentWaitsForTheOldProcessBeforeStarting()
+        {
+            string home = Path.Combine(update, "home");
+            string log = Path.Combine(home, "BenleeTimeRankManager", "Log", "log.xml");
+            using (Process old = Process.Start(new ProcessStartInfo("sleep", "3") { UseShellExecute = false }))
+            {
+                var info = new ProcessStartInfo("mono", "TimeRankManager.exe /up " + old.Id) { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
+                info.EnvironmentVariables["HOME"] = home;
+                using (Process program = Process.Start(info))
+                {
+                    try
+                    {
+                        System.Threading.Thread.Sleep(1500);
+                        Assert.False(File.Exists(log));
+                        old.WaitForExit();
+                        for (int i = 0; i < 200 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
+                        Assert.True(File.Exists(log));
+                    }
+                    finally
+                    {
+                        program.Kill();
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void FutureUpdateAsksNothingAndUnreachableFolderIsLogged()
         {
             Store.Reset();
