@@ -43,11 +43,9 @@ namespace TimeRankManager.Tests
             return new Uri(update).AbsoluteUri + "/";
         }
 
-        [Fact]
-        public void UpdateReplacesTheProgramAndStartsTheNewOne()
+        /// <summary>Starts a copy of the program in a scratch folder, answering OK to the update; returns that folder.</summary>
+        private string StartInScratch(string url)
         {
-            Store.Reset();
-            string url = UpdateFolder(DateTime.Now.AddDays(-1));
             string scratch = Path.Combine(update, "scratch");
             Directory.CreateDirectory(scratch);
             foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory))
@@ -68,12 +66,33 @@ namespace TimeRankManager.Tests
             {
                 Environment.CurrentDirectory = cwd;
             }
+            return scratch;
+        }
+
+        [Fact]
+        public void UpdateReplacesTheProgramAndStartsTheNewOne()
+        {
+            Store.Reset();
+            string scratch = StartInScratch(UpdateFolder(DateTime.Now.AddDays(-1)));
 
             string started = Path.Combine(scratch, "started.txt");
             for (int i = 0; i < 100 && !File.Exists(started); i++) System.Threading.Thread.Sleep(100);
             Assert.Equal("/up " + Process.GetCurrentProcess().Id, File.ReadAllText(started));
             Assert.True(File.Exists(Path.Combine(scratch, "TimeRankManager.old")));
             Assert.Equal(File.ReadAllBytes(Path.Combine(update, "TimeRankManager.exe")), File.ReadAllBytes(Path.Combine(scratch, "TimeRankManager.exe")));
+        }
+
+        [Fact]
+        public void FailedDownloadPutsTheOldProgramBack()
+        {
+            Store.Reset();
+            string url = UpdateFolder(DateTime.Now.AddDays(-1));
+            File.Delete(Path.Combine(update, "TimeRankManager.exe"));
+            string scratch = StartInScratch(url);
+
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TimeRankManager.exe")), File.ReadAllBytes(Path.Combine(scratch, "TimeRankManager.exe")));
+            Assert.False(File.Exists(Path.Combine(scratch, "TimeRankManager.old")));
+            Assert.Contains(".exeファイルダウンロード時にエラー発生", Store.LogTitles());
         }
 
         [Fact]
