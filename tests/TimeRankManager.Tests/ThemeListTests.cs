@@ -99,6 +99,32 @@ namespace TimeRankManager.Tests
         }
 
         [Fact]
+        public void AddAsksAboutNonNewestUrlAndConvertsAmpersandAndComma()
+        {
+            FrmMain main = Seed();
+            try
+            {
+                string url = NewestFirstPage().Replace("page-s-new", "page-s-rdm");
+                File.Copy(new Uri(NewestFirstPage()).LocalPath, new Uri(url).LocalPath, true);
+                var messages = new List<string>();
+                Fill(main, "PREF13", "A&B,C", url);
+                Ui.Get<CheckBox>(main, "ChkAddDelete").Checked = true;
+
+                Ui.Drive(() => Ui.Get<Button>(main, "BtnAdd").PerformClick(),
+                    Ui.Answer("OK", messages), Ui.Answer("OK", messages), Ui.Answer("OK", messages), Ui.Answer("OK"), Commit(), Ui.Answer("OK"));
+
+                Assert.StartsWith("入力されたURLは、「新着順」ではない可能性があります。", messages[0]);
+                Assert.StartsWith("半角「&」は全角「＆」に変換されます", messages[1]);
+                Assert.StartsWith("半角「,」は全角「，」に変換されます", messages[2]);
+                Assert.Equal("A＆B，C", PhpAccess.SelectThemeMaster(3).ThemeName);
+            }
+            finally
+            {
+                Ui.Close(main);
+            }
+        }
+
+        [Fact]
         public void EditFromRowMenuChangesUrlAndKeepsServerId()
         {
             FrmMain main = Seed();
