@@ -623,7 +623,10 @@ namespace TimeRankManager
                         {
                             scheduleEntity.ScheduleDate = DateTime.Parse(DtpNextDate.Value.ToShortDateString());
                         }
-                        scheduleEntity.BetweenDay = 4;
+                        if (ChkInterval.Checked && !string.IsNullOrEmpty(CmbInterval.SelectedValue.ToString()))
+                        {
+                            scheduleEntity.BetweenDay = int.Parse(CmbInterval.SelectedValue.ToString());
+                        }
                         PhpAccess.UpdateTimeRankSchedule(scheduleEntity);
                     }
                     

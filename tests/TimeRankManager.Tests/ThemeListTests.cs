@@ -218,6 +218,9 @@ namespace TimeRankManager.Tests
                 Assert.Equal("変更内容を設定し、チェックボックスをONにしてください", messages.Single());
                 Assert.Equal(12, PhpAccess.SelectTimeRankSchedule(1).ServerID);
 
+                TimeRankScheduleEntity seven = PhpAccess.SelectTimeRankSchedule(2);
+                seven.BetweenDay = 7;
+                PhpAccess.UpdateTimeRankSchedule(seven);
                 DateTime date = DateTime.Today.AddDays(9);
                 Ui.Get<CheckBox>(main, "chkServerId").Checked = true;
                 Ui.Get<ComboBox>(main, "CmbServerId").SelectedValue = "3";
@@ -230,6 +233,13 @@ namespace TimeRankManager.Tests
                 {
                     Assert.Equal((3, date), (schedule.ServerID, schedule.ScheduleDate));
                 }
+                // The interval box off keeps each interval; on, the chosen one is set.
+                Assert.Equal(new[] { 4, 7 }, PhpAccess.FindTimeRankSchedule().Select(s => s.BetweenDay));
+                Ui.Get<CheckBox>(main, "ChkInterval").Checked = true;
+                Ui.Get<ComboBox>(main, "CmbInterval").SelectedValue = "9";
+                main.DgvThemeList.SelectAll();
+                Ui.Drive(() => Ui.Get<Button>(main, "BtnScheduleCommit").PerformClick(), Ui.Answer("OK"));
+                Assert.Equal(new[] { 9, 9 }, PhpAccess.FindTimeRankSchedule().Select(s => s.BetweenDay));
             }
             finally
             {
