@@ -1075,7 +1075,6 @@ namespace TimeRankManager
             {
                 File.Move(fullFilePath, fullFilePath.Replace(".xml", "_enc.xml"));
                 CryptFile.DecryptFile(fullFilePath.Replace(".xml", "_enc.xml"), fullFilePath);
-                BelmeniaReference.FileAccess.DeleteFileSync(fullFilePath.Replace(".xml", "_enc.xml"));
             }
 
             // ファイルを１つずつ処理する
@@ -1182,6 +1181,13 @@ namespace TimeRankManager
                     sb.Append(cnt.ToString() + ",");
                 }
                 cnt++;
+            }
+
+            // 復号したファイルを削除し、暗号化されたファイルを戻す
+            foreach (string fullFilePath in files)
+            {
+                BelmeniaReference.FileAccess.DeleteFileSync(fullFilePath);
+                File.Move(fullFilePath.Replace(".xml", "_enc.xml"), fullFilePath);
             }
             MessageBox.Show("完了しました\r\nエラー：" + sb.ToString());
         }

@@ -64,6 +64,10 @@ namespace TimeRankManager.Tests
                 Assert.Equal(new[] { ("1", 30), ("2", 12) }, PhpAccess.FindTimeRankShopNum(1).Select(s => (s.ThemeType, s.ShopNum)));
                 Assert.Empty(PhpAccess.FindTimeRank(99));
                 Assert.Empty(PhpAccess.FindTimeRank(2));
+
+                // The files stay encrypted, so a second press reads them the same way.
+                Ui.Drive(() => Ui.Call(main, "BtnImportTimeRank_Click", null, EventArgs.Empty), Ui.Answer("OK", messages));
+                Assert.Equal(messages[0], messages[1]);
             }
             finally
             {
