@@ -418,7 +418,7 @@ namespace TimeRankManager
             }
 
             // 「&」と「,」は登録できないのでチェック
-            if (themeName.IndexOf("&") > 0)
+            if (themeName.IndexOf("&") >= 0)
             {
                 DialogResult webLinkFind = MessageBox.Show("半角「&」は全角「＆」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (webLinkFind == DialogResult.Cancel)
@@ -427,7 +427,7 @@ namespace TimeRankManager
                 }
                 themeName = themeName.Replace("&", "＆");
             }
-            if (themeName.IndexOf(",") > 0)
+            if (themeName.IndexOf(",") >= 0)
             {
                 DialogResult webLinkFind = MessageBox.Show("半角「,」は全角「，」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (webLinkFind == DialogResult.Cancel)
