@@ -807,6 +807,10 @@ namespace TimeRankManager
                 }
                 DispListNum(themeListSearchDt.Rows.Count);
             }
+            else
+            {
+                themeListSearchDt.Clear();
+            }
         }
 
         /// <summary>
