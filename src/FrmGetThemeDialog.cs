@@ -12,7 +12,7 @@ namespace TimeRankManager
 {
     public partial class FrmGetThemeDialog : Form
     {
-        FrmMain mainForm = new FrmMain();
+        FrmMain mainForm;
         public DataTable ThemeListDt = new DataTable();
 
         /// <summary>
@@ -213,6 +213,10 @@ namespace TimeRankManager
                 // Network errors, parse errors and lookup errors all end here with the same
                 // message.
                 MessageBox.Show("一覧の取得に失敗しました\r\nURLをご確認ください", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                lObjWebClient.Dispose();
             }
 
         }
