@@ -410,8 +410,8 @@ namespace TimeRankManager
             //新着順以外で登録されていないかチェック
             if (themeUrl.IndexOf("s-new") < 0)
             {
-                DialogResult webLinkFind = MessageBox.Show("入力されたURLは、「新着順」ではない可能性があります。\nこのURLで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                if (webLinkFind == DialogResult.Cancel)
+                DialogResult confirmResult = MessageBox.Show("入力されたURLは、「新着順」ではない可能性があります。\nこのURLで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                if (confirmResult == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -420,8 +420,8 @@ namespace TimeRankManager
             // 「&」と「,」は登録できないのでチェック
             if (themeName.IndexOf("&") >= 0)
             {
-                DialogResult webLinkFind = MessageBox.Show("半角「&」は全角「＆」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                if (webLinkFind == DialogResult.Cancel)
+                DialogResult confirmResult = MessageBox.Show("半角「&」は全角「＆」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                if (confirmResult == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -429,8 +429,8 @@ namespace TimeRankManager
             }
             if (themeName.IndexOf(",") >= 0)
             {
-                DialogResult webLinkFind = MessageBox.Show("半角「,」は全角「，」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-                if (webLinkFind == DialogResult.Cancel)
+                DialogResult confirmResult = MessageBox.Show("半角「,」は全角「，」に変換されます\nこの掲載テーマで登録しますか。", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+                if (confirmResult == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -701,11 +701,11 @@ namespace TimeRankManager
         /// <returns></returns>
         public string GetSettingDayList()
         {
-            StringBuilder sbFoo = new StringBuilder();
+            StringBuilder sbResult = new StringBuilder();
             List<string> lstServerId = SettingsFileAccess.GetServerIdSettingFromXml();
             foreach (var item in lstServerId)
             {
-                sbFoo.Append("【サーバID】" + item.ToString() + "\r\n");
+                sbResult.Append("【サーバID】" + item.ToString() + "\r\n");
                 List<DateTime> lstDt = new List<DateTime>();
                 foreach (DataRow row in ThemeListDt.Rows)
                 {
@@ -729,10 +729,10 @@ namespace TimeRankManager
                         }
                     }
 
-                    sbFoo.Append("  [" + date.ToShortDateString() + "]:" + cnt.ToString() + "\r\n");
+                    sbResult.Append("  [" + date.ToShortDateString() + "]:" + cnt.ToString() + "\r\n");
                 }
             }
-            return sbFoo.ToString();
+            return sbResult.ToString();
         }
 
         /// <summary>
@@ -911,12 +911,12 @@ namespace TimeRankManager
         {
             string renameFileName = Define.ApplicationFileName.Replace(".exe", ".old");
 
-            UpSchedule uptime = UpScheduleFileAccess.GetUpScheduleFromXml(Define.UpScheduleSavePath);
-            if (!string.IsNullOrEmpty(uptime.Version))
+            UpSchedule upSchedule = UpScheduleFileAccess.GetUpScheduleFromXml(Define.UpScheduleSavePath);
+            if (!string.IsNullOrEmpty(upSchedule.Version))
             {
-                if (uptime.Version != GetFileVersion())
+                if (upSchedule.Version != GetFileVersion())
                 {
-                    if (DateTime.Compare(uptime.ExecutionDate, prmDate) <= 0)
+                    if (DateTime.Compare(upSchedule.ExecutionDate, prmDate) <= 0)
                     {
                         DialogResult result = MessageBox.Show("新しいバージョンがあります\r\nバージョンアップしますか?", "", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                         if (result != DialogResult.OK) { return; }
