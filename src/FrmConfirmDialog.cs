@@ -198,9 +198,9 @@ namespace TimeRankManager {
         /// 日付ごとの登録件数確認ボタン
         /// </summary>
         private void BtnConfirmNum_Click(object sender, System.EventArgs e) {
-            using (FrmSettingDayListDialog hostChoice = new FrmSettingDayListDialog(context.GetSettingDayList())) {
-                hostChoice.ShowDialog();
-                hostChoice.Dispose();
+            using (FrmSettingDayListDialog frm = new FrmSettingDayListDialog(context.GetSettingDayList())) {
+                frm.ShowDialog();
+                frm.Dispose();
             }
         }
 

@@ -102,7 +102,7 @@ namespace TimeRankManager
             //無視リストを取得
             List<string> lLstIgnoreTheme = IgnoreFileAccess.GetIgnoreListFromXml();
             //無視リストに載っていたら色を変更
-            int lIntCol = 0;
+            int lIntRow = 0;
             foreach (DataGridViewRow row in DgvThemeList.Rows)
             {
                 // Rows are matched to the ignore list by their exact URL.
@@ -110,9 +110,9 @@ namespace TimeRankManager
                 {
                     // The colour is set on each grid row by index, so it must be set again after
                     // the rows are reordered.
-                    DgvThemeList.Rows[lIntCol].DefaultCellStyle.BackColor = Color.Gray;
+                    DgvThemeList.Rows[lIntRow].DefaultCellStyle.BackColor = Color.Gray;
                 }
-                lIntCol++;
+                lIntRow++;
             }
 
             // 選択行の選択色を無視

@@ -975,8 +975,6 @@ namespace TimeRankManager
         /// </summary>
         private void DgvThemeList_RowContextMenuStripNeeded(object sender, DataGridViewRowContextMenuStripNeededEventArgs e)
         {
-            //右クリックされたDataGridViewを取得する
-            DataGridView dgv = (DataGridView)sender;
             e.ContextMenuStrip = CmsRightClick;
         }
 
