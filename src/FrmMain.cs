@@ -478,9 +478,9 @@ namespace TimeRankManager
                          , themeUrl
                          , null
                          , serverId
-                         , (DateTime)prmInputDataDt.Rows[0]["WorkDate"]
-                         , (DateTime)prmInputDataDt.Rows[0]["LastUpdate"]
-                         , (int)prmInputDataDt.Rows[0]["Interval"]
+                         , prmInputDataDt.Rows[0]["WorkDate"]
+                         , prmInputDataDt.Rows[0]["LastUpdate"]
+                         , prmInputDataDt.Rows[0]["Interval"]
                          );
 
             FrmConfirmDialog cnfrm = new FrmConfirmDialog(this, newDt, prmIsNew);
